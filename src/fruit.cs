@@ -157,14 +157,14 @@ public class fruit
             {
                 // Final hit on a fruit once every piece is gone: awards points, plus coins if it
                 // is marked vang.
+                score.score1.addscore(points);
+                if (vang)
+                    score.score1.addcoin();
                 if (root.transform.GetComponent<Animator>() != null)
                 {
                     x = 0;
                     root.transform.GetComponent<Animator>().SetTrigger("dead");
                     controlmanager.control.afterdead = true;
-                    score.score1.addscore(points);
-                    if (vang)
-                        score.score1.addcoin();
                     return;
                 }
                 x = 0;
