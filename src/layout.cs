@@ -22,9 +22,6 @@ public class layout : MonoBehaviour
     void Start()
     {
 
-        // Buttons are built before the defaults below are written, so on a first run items 0–2
-        // show locked sprites until the next scene load.
-        taobutton();
         // Items 0–2 of both pens and maps are always free.
         PlayerPrefs.SetInt("m1", 1);
         PlayerPrefs.SetInt("m2", 1);
@@ -33,6 +30,7 @@ public class layout : MonoBehaviour
         PlayerPrefs.SetInt("p1", 1);
         PlayerPrefs.SetInt("p2", 1);
         PlayerPrefs.SetInt("p0", 1);
+        taobutton();
 
     }
 
