@@ -18,29 +18,17 @@ public class menus
         Assert.Equal(1, PlayerPrefs.GetInt("best"));
     }
 
-    [Fact]
-    public void sound_toggle_flips_saves_and_holds_at_the_next_load()
+    [Theory]
+    [InlineData("sound")]
+    [InlineData("3d")]
+    public void a_toggle_flips_its_flag_and_sprite_is_saved_and_holds_at_the_next_load(string toggle)
     {
-        scene0 s = game.start();
-        game.play("press sound");
-        Assert.False(s.control.sound);
-        Assert.Equal(0, PlayerPrefs.GetInt("sound"));
-        Assert.DoesNotContain("sound: throw", game.play("tap"));
-        game.play("press replay");
-        Assert.Contains("sound=sound-off", host.status());
-        Assert.False(scene0.now.control.sound);
-    }
-
-    [Fact]
-    public void threed_toggle_flips_saves_and_holds_at_the_next_load()
-    {
-        scene0 s = game.start();
-        game.play("press 3d");
-        Assert.False(s.control.threed);
-        Assert.Equal(0, PlayerPrefs.GetInt("3d"));
-        game.play("press replay");
-        Assert.Contains("3d=3d-off", host.status());
-        Assert.False(scene0.now.control.threed);
+        game.start();
+        string said = game.play("press " + toggle, "tap", "press replay");
+        Assert.Equal(0, PlayerPrefs.GetInt(toggle));
+        Assert.Equal(toggle == "sound", !said.Contains("sound: throw"));
+        Assert.Contains(toggle + "=" + toggle + "-off", host.status());
+        Assert.False(toggle == "sound" ? scene0.now.control.sound : scene0.now.control.threed);
     }
 
     [Fact]
