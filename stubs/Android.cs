@@ -25,8 +25,9 @@ namespace UnityEngine
         }
         public void Call(string methodName, params object[] args)
         {
-            calls.Add(Format(methodName, args));
-            Console.WriteLine("android: " + what + "." + Format(methodName, args));
+            string call = Format(methodName, args);
+            calls.Add(call);
+            Console.WriteLine("android: " + what + "." + call);
         }
         /// <summary>
         /// A string field answers "CLASS.FIELD"; any other field an object of that name.

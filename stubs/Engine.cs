@@ -61,8 +61,9 @@ namespace UnityEngine
         {
             tap = true;
             tapped = ui;
-            if (ui != null && ui.GetComponent<Button>() != null)
-                ui.GetComponent<Button>().onClick.Invoke();
+            Button clicked = ui == null ? null : ui.GetComponent<Button>();
+            if (clicked != null)
+                clicked.onClick.Invoke();
             Frame();
         }
         public static void Frame()
