@@ -94,8 +94,9 @@ public class button : MonoBehaviour
         }
     }
     /// <summary>
-    /// Builds an Android ACTION_SEND intent for a JPEG at a fixed file path and starts it from
-    /// Unity's current activity; this works only on Android.
+    /// Builds an Android ACTION_SEND intent for a JPEG at a fixed file path, handed on as the
+    /// content URI the media store gives it, and starts it from Unity's current activity; this
+    /// works only on Android.
     /// </summary>
     public void share()
     {
@@ -103,13 +104,16 @@ public class button : MonoBehaviour
         AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
         intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
+        AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+
         AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-        AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file:///sdcard/expl.jpg");
+        AndroidJavaClass mediaClass = new AndroidJavaClass("android.provider.MediaStore$Images$Media");
+        string imageUri = mediaClass.CallStatic<string>("insertImage", currentActivity.Call<AndroidJavaObject>("getContentResolver"), "/sdcard/expl.jpg", "expl", "");
+        AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", imageUri);
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
         intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
 
-        AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
         currentActivity.Call("startActivity", intentObject);
     }
 

@@ -38,8 +38,13 @@ namespace UnityEngine
                 return (T)(object)(what + "." + fieldName);
             return (T)(object)new AndroidJavaObject(what + "." + fieldName);
         }
+        /// <summary>
+        /// A string answers "CLASS.METHOD(ARGS)"; any other answer an object of that name.
+        /// </summary>
         public T CallStatic<T>(string methodName, params object[] args)
         {
+            if (typeof(T) == typeof(string))
+                return (T)(object)(what + "." + Format(methodName, args));
             return (T)(object)new AndroidJavaObject(what + "." + Format(methodName, args));
         }
         public override string ToString()

@@ -86,7 +86,9 @@ public class menus
     public void share_starts_the_send_intent_from_the_current_activity()
     {
         game.start();
-        Assert.Contains("android: com.unity3d.player.UnityPlayer.currentActivity.startActivity(android.content.Intent[setAction(android.content.Intent.ACTION_SEND), putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file:///sdcard/expl.jpg)), setType(image/jpeg)])", game.play("press share"));
+        string output = game.play("press share");
+        Assert.Contains("android: com.unity3d.player.UnityPlayer.currentActivity.startActivity(android.content.Intent[setAction(android.content.Intent.ACTION_SEND), putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(android.provider.MediaStore$Images$Media.insertImage(com.unity3d.player.UnityPlayer.currentActivity[getContentResolver()], /sdcard/expl.jpg, expl, ))), setType(image/jpeg)])", output);
+        Assert.DoesNotContain("file://", output);
     }
 
     [Fact]
