@@ -29,27 +29,27 @@ namespace UnityEngine
             calls.Add(call);
             Console.WriteLine("android: " + what + "." + call);
         }
-        /// <summary>
-        /// A string field answers "CLASS.FIELD"; any other field an object of that name.
-        /// </summary>
         public T GetStatic<T>(string fieldName)
         {
-            if (typeof(T) == typeof(string))
-                return (T)(object)(what + "." + fieldName);
-            return (T)(object)new AndroidJavaObject(what + "." + fieldName);
+            return Named<T>(what + "." + fieldName);
         }
-        /// <summary>
-        /// A string answers "CLASS.METHOD(ARGS)"; any other answer an object of that name.
-        /// </summary>
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            if (typeof(T) == typeof(string))
-                return (T)(object)(what + "." + Format(methodName, args));
-            return (T)(object)new AndroidJavaObject(what + "." + Format(methodName, args));
+            return Named<T>(what + "." + Format(methodName, args));
         }
         public override string ToString()
         {
             return calls.Count == 0 ? what : what + "[" + string.Join(", ", calls) + "]";
+        }
+        /// <summary>
+        /// A static field or call answers its name ("CLASS.FIELD", "CLASS.METHOD(ARGS)") as a
+        /// string, or else an object of that name.
+        /// </summary>
+        private static T Named<T>(string name)
+        {
+            if (typeof(T) == typeof(string))
+                return (T)(object)name;
+            return (T)(object)new AndroidJavaObject(name);
         }
         private static string Format(string methodName, object[] args)
         {
