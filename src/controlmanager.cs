@@ -36,9 +36,9 @@ public class controlmanager : MonoBehaviour
     }
     public void StartDeadDelay(GameObject c)
     {
-        StartCoroutine(Example(c));
+        StartCoroutine(DeadDelay(c));
     }
-    IEnumerator Example(GameObject c)
+    IEnumerator DeadDelay(GameObject c)
     {
         yield return new WaitForSeconds(0.9f);
         c.SetActive(false);
@@ -86,12 +86,7 @@ public class controlmanager : MonoBehaviour
             // For a combo, the anchor comes from the controller's combo array, indexed by the hit
             // count, not from the fruit's own pieces.
             bias = combo[bia.GetIndex()].transform;
-            if (bia.GetIndex() == 0 || bia.GetIndex() == 2)
-            {
-                biado.position = bias.position + new Vector3(0, 0, 0);
-            }
-            else
-            { biado.position = bias.position + new Vector3(0, 0, 0); }
+            biado.position = bias.position;
             biado.parent = bias;
             return;
         }
@@ -105,7 +100,7 @@ public class controlmanager : MonoBehaviour
         }
         bia.root.SetActive(true);
         bias = bia.container.transform;
-        biado.position = bias.position + new Vector3(0, 0,0);
+        biado.position = bias.position;
         biado.parent = bias;
     }
 
