@@ -107,12 +107,9 @@ public class fruit
                         score.score1.playsound(x);
                         if (x == 0)
                         {
-                            if (x == 0)
-                            {
-                                // Makes the next pen show its penn object; PenBall.reset reads
-                                // this flag.
-                                controlmanager.penhien = true;
-                            }
+                            // Makes the next pen show its penn object; PenBall.reset reads this
+                            // flag.
+                            controlmanager.penhien = true;
                             root.transform.GetComponent<Animator>().SetTrigger("pin");
                             x = x + 1;
                             pieces[x].SetActive(true);
@@ -170,7 +167,6 @@ public class fruit
                 x = 0;
                 root.SetActive(false);
                 controlmanager.control.afterdead = true;
-                x = 0;
            }
     }
 }
