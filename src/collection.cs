@@ -32,7 +32,7 @@ public class collection : MonoBehaviour {
 			// 2.7.
 			Fruits [x].root.transform.position = new Vector3 (Fruits [x].root.transform.position.x, origin + Random.Range (-1.3f, 0.7f), Fruits [x].root.transform.position.z);
 			// Rotate adds to the current angle instead of replacing it.
-			Fruits [x].root.transform.Rotate (0, (float)Random.Range (0, 360), 0);
+			Fruits [x].root.transform.Rotate (0, Random.Range (0, 360), 0);
 			return Fruits [x];
 		}
 	}
