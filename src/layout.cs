@@ -47,32 +47,32 @@ public class layout : MonoBehaviour
                     {
                         // Each case passes a literal index, so every lambda gets its own index and
                         // its own tam.
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test1(0, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickpen(0, tam); });
                         break;
                     }
                 case 1:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test1(1, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickpen(1, tam); });
                         break;
                     }
                 case 2:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test1(2, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickpen(2, tam); });
                         break;
                     }
                 case 3:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test1(3, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickpen(3, tam); });
                         break;
                     }
                 case 4:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test1(4, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickpen(4, tam); });
                         break;
                     }
                 case 5:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test1(5, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickpen(5, tam); });
                         break;
                     }
             }
@@ -95,27 +95,27 @@ public class layout : MonoBehaviour
             {
                 case 0:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test2(0, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickmap(0, tam); });
                         break;
                     }
                 case 1:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test2(1, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickmap(1, tam); });
                         break;
                     }
                 case 2:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test2(2, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickmap(2, tam); });
                         break;
                     }
                 case 3:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test2(3, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickmap(3, tam); });
                         break;
                     }
                 case 4:
                     {
-                        tam.GetComponent<Button>().onClick.AddListener(() => { test2(4, tam); });
+                        tam.GetComponent<Button>().onClick.AddListener(() => { clickmap(4, tam); });
                         break;
                     }
             }
@@ -131,34 +131,34 @@ public class layout : MonoBehaviour
         }
         
     }
-    void test1(int y,GameObject y1)
+    void clickpen(int index,GameObject itemButton)
     {
-        string key = "p" + y;
-        Debug.LogWarning(y);
+        string key = "p" + index;
+        Debug.LogWarning(index);
         // Owned items are picked and the scene reloads to apply them; otherwise they cost 50 coins
         // and are bought but not yet picked.
         if (PlayerPrefs.GetInt(key)==1)
         {
-            PlayerPrefs.SetInt("pen", y);
+            PlayerPrefs.SetInt("pen", index);
             replay();
             return;
         }
         if (PlayerPrefs.GetInt("coin") >= 50)
          {
                score.score1.deletecoin(50);
-                y1.GetComponent<Image>().sprite = pensData[y].unlockedSprite;
-                PlayerPrefs.SetInt("p" + y, 1);
+                itemButton.GetComponent<Image>().sprite = pensData[index].unlockedSprite;
+                PlayerPrefs.SetInt("p" + index, 1);
                 return;
           }
     }
-    void test2(int y,GameObject y1)//map
+    void clickmap(int index,GameObject itemButton)
     {
-        string key = "m" + y;
+        string key = "m" + index;
         
-        Debug.LogWarning(y);
+        Debug.LogWarning(index);
         if (PlayerPrefs.GetInt(key)==1)
         {
-            PlayerPrefs.SetInt("map", y);
+            PlayerPrefs.SetInt("map", index);
             replay();
             return;
             
@@ -167,8 +167,8 @@ public class layout : MonoBehaviour
         if (PlayerPrefs.GetInt("coin") >= 200)
         {
             score.score1.deletecoin(200);
-            y1.GetComponent<Image>().sprite = mapsData[y].unlockedSprite;
-            PlayerPrefs.SetInt("m" + y, 1);
+            itemButton.GetComponent<Image>().sprite = mapsData[index].unlockedSprite;
+            PlayerPrefs.SetInt("m" + index, 1);
             return;
         }
 
