@@ -7,10 +7,10 @@ public class PenBall : MonoBehaviour
 {
 
     public bool move;
-    private Vector3 x;
-    private Vector3 x2;
-    private Transform p;
-    private Transform p1;
+    private Vector3 startPosition;
+    private Vector3 pennStartPosition;
+    private Transform startParent;
+    private Transform pennStartParent;
     /// <summary>
     /// Units per FixedUpdate, so the speed depends on the fixed timestep.
     /// </summary>
@@ -22,11 +22,11 @@ public class PenBall : MonoBehaviour
     {
         // Records the starting pose for reset, then starts inactive until controlmanager.Firepen
         // turns it on.
-        x = transform.position;
-        p = transform.parent;
+        startPosition = transform.position;
+        startParent = transform.parent;
 
-        x2 = penn.transform.position;
-        p1 = penn.transform.parent;
+        pennStartPosition = penn.transform.position;
+        pennStartParent = penn.transform.parent;
         penn.SetActive(false);
         gameObject.SetActive(false);
 
@@ -40,10 +40,10 @@ public class PenBall : MonoBehaviour
     {
         
         gameObject.GetComponent<BoxCollider>().enabled = true;
-        transform.position = x;
-        transform.parent = p;
-        penn.transform.position = x2;
-        penn.transform.parent = p1;
+        transform.position = startPosition;
+        transform.parent = startParent;
+        penn.transform.position = pennStartPosition;
+        penn.transform.parent = pennStartParent;
         move = false;
         gameObject.SetActive(false);
         penn.SetActive(false);
