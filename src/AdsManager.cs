@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class AdsManager : MonoBehaviour
 {
-    public static GoogleMobileAds.Api.BannerView bannerView = null;
+    public static BannerView bannerView = null;
     public static AdsManager current;
     public static InterstitialAd interstitial;
     static int t = 0;
@@ -33,7 +33,7 @@ public class AdsManager : MonoBehaviour
     private void RequestBanner()
     {
         string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
-        bannerView = new GoogleMobileAds.Api.BannerView(adUnitId, GoogleMobileAds.Api.AdSize.SmartBanner, GoogleMobileAds.Api.AdPosition.Bottom);
+        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
         bannerView.LoadAd(createAdRequest());
     }
     private void RequestInterstitial()
@@ -46,14 +46,14 @@ public class AdsManager : MonoBehaviour
     /// Every banner and interstitial request is built here, so targeting and test-device settings
     /// apply to both.
     /// </summary>
-    private GoogleMobileAds.Api.AdRequest createAdRequest()
+    private AdRequest createAdRequest()
     {
-        return new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator)
+        return new AdRequest.Builder().AddTestDevice(AdRequest.TestDeviceSimulator)
         .AddTestDevice("0123456789ABCDEF0123456789ABCDEF")
         .AddKeyword("game")
-        .SetGender(GoogleMobileAds.Api.Gender.Female)
+        .SetGender(Gender.Female)
 
-        .SetBirthday(new System.DateTime(1985, 1, 1))
+        .SetBirthday(new DateTime(1985, 1, 1))
         .TagForChildDirectedTreatment(false)
 
         .AddExtra("color_bg", "9B30FF")
