@@ -16,7 +16,7 @@ public class controlmanager : MonoBehaviour
     private fruit tam;
     public static controlmanager control;
 
-    private Queue fruit = new Queue();
+    private Queue fruits = new Queue();
     private bool beginmove = true;
     private bool game = true;
     public GameObject[] combo;
@@ -64,12 +64,12 @@ public class controlmanager : MonoBehaviour
   
     void laymove()
     {
-        fruit.Enqueue(collection.collect.getfruit());
+        fruits.Enqueue(collection.collect.getfruit());
         
     }
     fruit tramove()
     {
-        return (fruit)fruit.Dequeue();
+        return (fruit)fruits.Dequeue();
     }
 
     /// <summary>
